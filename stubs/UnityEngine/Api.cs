@@ -84,7 +84,6 @@ namespace UnityEngine {
 	}
 
 	public enum TouchPhase {
-		Began,
 		Moved
 	}
 

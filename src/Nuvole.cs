@@ -30,6 +30,7 @@ public class Nuvole : MonoBehaviour {
 	void Update () {
 	}
 	private void OnGUI(){
+		if (Event.current.type != EventType.Repaint) return;
 		current += Time.deltaTime;
 		if (current >= periodo) {
 			current=0;
@@ -38,8 +39,7 @@ public class Nuvole : MonoBehaviour {
 			nuvole.Add(new Coppia(-dimension,Random.Range(0,height)));
 		}
 		for (int i = 0; i < nuvole.Count; i++) {
-			// Movement runs inside OnGUI, which can fire several times per frame, so speed depends
-			// on GUI event count.
+			// Moves once a frame: only the repaint event gets this far.
 			nuvole[i].x+=Time.deltaTime*velocity;
 			GUI.DrawTexture(new Rect(nuvole[i].x,nuvole[i].y,dimension,dimension),nuvola);
 		}

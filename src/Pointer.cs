@@ -40,7 +40,6 @@ public class Pointer : MonoBehaviour {
 		fov = cam.pixelRect;
 		// Trimming 20 px keeps the score label off the right edge.
 		fov.width -= 20;
-		stylePunteggio.fontSize = (int)(GetComponent<Menu>().dim);
 		c= GUI.color;
 	}
 	
@@ -51,7 +50,7 @@ public class Pointer : MonoBehaviour {
 	/// Not an OnGUI callback; another script must call this for anything to draw.
 	/// </summary>
 	public void myOnGUI(){
-		
+		if (Event.current.type != EventType.Repaint) return;
 		if(isShowed){
 			current+=Time.deltaTime;
 			if(current >= duration){
@@ -68,6 +67,8 @@ public class Pointer : MonoBehaviour {
 		}
 		// Restores the original color so the fade never leaks into the score label.
 		GUI.color = c;
+		// Set here, not in Start: Menu.Start, which sets dim, may run after Pointer.Start.
+		stylePunteggio.fontSize = (int)(GetComponent<Menu>().dim);
 		GUI.Label(fov,points+"/"+max,stylePunteggio);
 	}
 	public void markPoint(Vector2 pos){

@@ -20,8 +20,8 @@ public class Spawner : MonoBehaviour {
 		drawer = cam.GetComponent<Drawer> ();
 		absItems = drawer.abstractItems;
 		numRows = drawer.numMaxItems;
-		// Integer division when pixelWidth is an int: 1080 px over 4 rows gives 270 px columns.
-		dim = cam.pixelWidth / numRows;
+		// Same width as Drawer's tiles: 1000 px over 6 rows gives 166.67 px columns.
+		dim = (float)cam.pixelWidth / numRows;
 		elements = new List<Element> ();
 		limit = drawer.limit;
 		pointer = cam.GetComponent<Pointer>();

@@ -64,6 +64,16 @@ namespace UnityEngine {
 		public int fontSize;
 	}
 
+	public enum EventType {
+		Repaint
+	}
+
+	// The stand-in sends OnGUI once a frame, as its repaint.
+	public class Event {
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public static class GUI {
 		public static Color color = new Color(1, 1, 1, 1);
 		public static int depth;

@@ -14,7 +14,7 @@ public class Menu : MonoBehaviour {
 	private float startY;
 	[Range(0f,2f)]
 	public float dimension;
-	private Rect fov;
+	private Rect riprendi;
 	public Rect termina;
 	[System.NonSerialized]
 	public float dim;
@@ -34,10 +34,10 @@ public class Menu : MonoBehaviour {
 
 		// The resume button spans the middle two-thirds of the width, a third of the way down. The
 		// quit button sits directly below it.
-		fov = new Rect (cam.pixelWidth/6f, cam.pixelHeight/3f, cam.pixelWidth/1.5f, cam.pixelHeight/6f);
-		btnRiprendi.fontSize = (int)fov.height / 3 * 2;
-		btnTermina.fontSize = (int)fov.height / 3 * 2;
-		termina = new Rect(fov.x, fov.y+fov.height, fov.width, fov.height);
+		riprendi = new Rect (cam.pixelWidth/6f, cam.pixelHeight/3f, cam.pixelWidth/1.5f, cam.pixelHeight/6f);
+		btnRiprendi.fontSize = (int)riprendi.height / 3 * 2;
+		btnTermina.fontSize = (int)riprendi.height / 3 * 2;
+		termina = new Rect(riprendi.x, riprendi.y+riprendi.height, riprendi.width, riprendi.height);
 
 		asource = soundtrack.GetComponent<AudioSource> ();
 	}
@@ -53,7 +53,7 @@ public class Menu : MonoBehaviour {
 			pausa();
 		}
 		if (isPaused) {
-			if (GUI.Button(fov, "riprendi",btnRiprendi)) {
+			if (GUI.Button(riprendi, "riprendi",btnRiprendi)) {
 				pausa();
 			}
 

@@ -81,13 +81,11 @@ public class Drawer : MonoBehaviour {
 		IEnumerator<Item> ie = abstractItems.GetEnumerator();
 		ie.MoveNext();
 		float i = startX;
-		int counter = 0;
 		// Tiles repeat the list cyclically until the screen is filled. This needs at least one
 		// item.
 		while (i < fov.width) {
-			counter++;
-			Rect release = new Rect(i,startY,dim,dim);
-			GUI.DrawTexture(release,ie.Current.bkgDrawer);
+			Rect tile = new Rect(i,startY,dim,dim);
+			GUI.DrawTexture(tile,ie.Current.bkgDrawer);
 
 			i+=dim;
 			if(!ie.MoveNext()) {
@@ -106,15 +104,15 @@ public class Drawer : MonoBehaviour {
 		float circaX = Mathf.Round(x / dim);
 		float startX1 = startX + dim * circaX;
 		float startX2 = startX1 + dim;
-		int nuovoScambio;
+		int indice;
 		float risultato;
 		// Picks whichever of the two nearby tile left edges is closer to x. Example: dim 100,
 		// startX -20, x 190 gives edges 180 and 280, so 180 and index 2.
 		if (x - startX1 > startX2 - x)  {
-			nuovoScambio = (int)circaX+1;
+			indice = (int)circaX+1;
 			risultato = startX2;
 		} else {
-			nuovoScambio = (int)circaX;
+			indice = (int)circaX;
 			risultato = startX1;
 		}
 
@@ -123,8 +121,8 @@ public class Drawer : MonoBehaviour {
 			return string.Empty;
 		}
 
-		nuovoScambio = nuovoScambio % abstractItems.Count;
-		return abstractItems [nuovoScambio].name;
+		indice = indice % abstractItems.Count;
+		return abstractItems [indice].name;
 	}
 
 	public float getDim() {

@@ -45,15 +45,14 @@ public class Spawner : MonoBehaviour {
 			// removed.
 			if(el.pos.y <= limit && el.canMove){
 				string st = drawer.getItemInDrawer(el.pos.x);
-				Vector2 v = new Vector2(el.pos.x,el.pos.y);
 				// A hit means Drawer's item under x has the same name as the falling item.
 				if(st.Equals(el.i.name)){
 					el.current = el.i.bkgSuccess;
-					success(v);
+					success(el.pos);
 				}
 				else{
 					el.current = el.i.bkgFail;
-					fail(v);
+					fail(el.pos);
 				}
 				el.stop();
 			}
